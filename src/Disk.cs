@@ -36,8 +36,7 @@ public class Disk : MonoBehaviour
             GetComponent<Rigidbody>().velocity = Vector3.zero;
             // Moves a tenth of the remaining gap each frame, so 1 m away becomes about 0.35 m
             // after ten frames; the pull speed depends on frame rate.
-            Vector3 target = Vector3.Lerp(transform.position, playerRightHand.transform.position, 0.1f);
-            transform.position = target;
+            transform.position = Vector3.Lerp(transform.position, playerRightHand.transform.position, 0.1f);
             // The sound plays once per press of A; the flag is cleared on release.
             if (!playedAudio)
             {
